@@ -1,0 +1,45 @@
+using UnityEngine;
+using UnityEngine.UI;
+using TMPro;
+using UnityEngine.Events;
+public class ClockBFD : MonoBehaviour {
+    public delegate void ClockBFDCall();
+
+    public GameObject BFDObject;
+    public GameObject Bell;
+
+    public UnityEngine.Events.UnityEvent OnBFDEnded;
+
+    public static event ClockBFDCall OnFinished;
+
+    /// <summary>
+    /// Subscribes in Start and never unsubscribes, so after this object is destroyed the static
+    /// event still points at it.
+    /// </summary>
+    private void Start()
+    {
+        ClientsManager.OnBellUsed += TriggerBFD;
+    }
+
+    public void TriggerBFD()
+    {
+        Bell.SetActive(false);
+        BFDObject.SetActive(true);
+    }
+
+    /// <summary>
+    /// Raises both the inspector event and the static event when the bell effect ends.
+    /// </summary>
+    public void DisableBFD()
+    {
+        BFDObject.SetActive(false);
+
+        if (OnBFDEnded != null)
+        {
+            OnBFDEnded.Invoke();
+        }
+
+        if (OnFinished != null)
+            OnFinished();
+    }
+}

@@ -1,0 +1,33 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+public class NavigationArrows : MonoBehaviour {
+    public List<GameObject> feelsIngredients;
+    public float speed = 0.1f;
+
+    /// <summary>
+    /// Rotates the list left by one and moves that object last among its siblings.
+    /// </summary>
+    public void RightArrow()
+    {
+        GameObject tempFirst = feelsIngredients[0];
+        feelsIngredients.Remove(tempFirst);
+        feelsIngredients.Add(tempFirst);
+
+        tempFirst.transform.SetAsLastSibling();
+    }
+    /// <summary>
+    /// Rotates the list right, yet the moved object still becomes the last sibling, so draw order
+    /// and list order can differ.
+    /// </summary>
+    public void LeftArrow()
+    {
+        int lastIn = feelsIngredients.Count-1;
+
+        GameObject tempLast = feelsIngredients[lastIn];
+        feelsIngredients.Remove(tempLast);
+        feelsIngredients.Insert(0, tempLast);
+
+        tempLast.transform.SetAsLastSibling();
+    }
+}
