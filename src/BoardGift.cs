@@ -71,7 +71,22 @@ public class BoardGift : MonoBehaviour, IPointerClickHandler
         TryLaunch();
     }
 
+    /// <summary>
+    /// Does nothing until the gift has stopped; then the gift is unlocked and remembered as the
+    /// last one redeemed.
+    /// </summary>
     public void TryLaunch()
     {
+        if (!interactable)
+            return;
+
+        ClientsGifts.UnlockGift(clientID, giftID);
+        GiftsLog.lastUnlockedClientID = clientID;
+        GiftsLog.lastUnlockedClientGift = giftID;
+        TrinketBFD.LastClient = clientID;
+
+        gameObject.SetActive(false);
+        if (OnGiftRedeemed != null)
+            OnGiftRedeemed(this);
     }
 }

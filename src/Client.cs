@@ -170,11 +170,11 @@ public class Client : MonoBehaviour
                         happy = false;
                     }
                 break;
-            // happy is not set here, so the unhappy branch below also runs after this happy
-            // trigger.
+            // Any bun is accepted.
             case eRequests.Any:
                     Debug.Log("Any Result Succesful");
-                    ClientRequestsData.instance.orderBubbles[clientiD].GetComponent<Animator>().SetBool("AnyAnimation", false);
+                    happy = true;
+                    ClientRequestsData.instance.orderBubbles[clientiD].GetComponent<Animator>().SetBool("AnyResult", false);
                     mAnimator.SetTrigger("happy");
                 break;
         }

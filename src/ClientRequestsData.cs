@@ -39,15 +39,15 @@ public class ClientRequestsData : MonoBehaviour
 
     public eRequests GetCommonRequest()
     {
-        // Values below 0.9 give Result; later branches also compare with 0.9 and 0.92, so only
-        // values from 0.92 to 0.94 reach Shape.
+        // Values below 0.9 give Result, 0.9 to 0.92 Color, 0.92 to 0.94 Shape and the rest
+        // ColorShape.
         float randomNumber = UnityEngine.Random.value;
 
         if (randomNumber < 0.9f)
         {
             return eRequests.Result;
         }
-        else if (randomNumber < 0.9f && randomNumber < 0.92f)
+        else if (randomNumber >= 0.9f && randomNumber < 0.92f)
         {
             return eRequests.Color;
         }
@@ -55,7 +55,7 @@ public class ClientRequestsData : MonoBehaviour
         {
             return eRequests.Shape;
         }
-        else if (randomNumber > 0.92f && randomNumber < 0.1f)
+        else if (randomNumber >= 0.94f && randomNumber <= 1f)
         {
             return eRequests.ColorShape;
         }

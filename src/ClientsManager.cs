@@ -243,6 +243,7 @@ public class ClientsManager : MonoBehaviour
             TryingSpawningLove = true;
             mainClients[clientID].SendToHide(BackNode, 2, TryToCallNextClient);
             mainClients[clientID].GiveFood(IngredientType, IngredientSubType, clientID, slotID);
+            BreadInventory.EmptySlot(slotID);
             mainClients[clientID].canAppear = false;
             mainClients[clientID] = null;
             gameObj = ClientRequestBubble[clientID];

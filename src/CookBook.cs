@@ -79,14 +79,15 @@ public class CookBook : MonoBehaviour {
 
     public void PurchaseNextRecipe() {
 
-        // Charges 200 coins. The loop that finds the first locked slot unlocks nothing, and the
-        // redraw shows whatever the slots report.
+        // Charges 200 coins and unlocks the book of the first locked slot; the redraw then shows
+        // it unlocked.
         if (Inventory.PurchaseWithCoins(200))
         {
             for (int i = 0; i < slots.Length; i++)
             {
                 if (slots[i].isLocked)
                 {
+                    HyperSave.SetFixedInt(HyperSaveNames.FixedIntKeys.Recipe_, slots[i].id, 1);
                     break;
                 }
             }

@@ -155,9 +155,8 @@ public class MixSlot : MonoBehaviour
         {
             case Mixes.eMixStep.breadType:
                 HyperSave.SetFixedInt(HyperSaveNames.FixedIntKeys.Recipe_, id, 1);
-		        // Bread ids start at 1 but this passes id - 1, so the slot is re-enabled with a
-		        // lower id.
-		        EnableSlot(id-1);
+		        // Re-enabled with its own id, so it shows the book just unlocked.
+		        EnableSlot(id);
                 break;
 
             case Mixes.eMixStep.feeling:

@@ -372,12 +372,11 @@ public class Mixes : MonoBehaviour
 	    Hyper.Audio.PlaySoundFromCollection(ACollectionType.PlaceIngredient);
         if (BreadInventory.GetAvaiableSlot() != -1 && dragedMix != null)
         {
-            // Looked up before MixValues[0] changes below, so a book drop shows the raw sprite of
-            // the previously selected recipe.
-            data = Recipes.GetRecipe(MixValues[0]);
             if (dragedMix.currentStep == eMixStep.book)
 	        {
 		        MixValues[0] = dragedMix.id;
+		        // Looked up after MixValues[0] changes, so the table shows the chosen book's dough.
+		        data = Recipes.GetRecipe(MixValues[0]);
 
 		        MixSlot.BreadID = dragedMix.id;
 

@@ -6,8 +6,7 @@ public class RecipeData : ScriptableObject
 {
     public eRecipeType type;
     /// <summary>
-    /// id is the enum value plus one, so it starts at 1 and the id == 0 check below is never true
-    /// for a plain enum value.
+    /// id is the enum value plus one, so it starts at 1; the first book (id 1) is always unlocked.
     /// </summary>
     public int id
     {
@@ -19,7 +18,7 @@ public class RecipeData : ScriptableObject
     public int maxSubTypes;
     public bool isRecipeUnlocked()
     {
-        if (id == 0)
+        if (id == 1)
         {
             return true;
         }
