@@ -204,7 +204,7 @@ public class BakeryScene
             table.feelingSlots[i] = Slot("Feeling" + (i + 1), ingredients, Mixes.eMixStep.feeling, i, -5 + i);
             table.fillingSlots[i] = Slot("Filling" + (i + 1), ingredients, Mixes.eMixStep.filling, i, 1 + i);
         }
-        GameObject breadSlots = Node("BreadSlots", ingredients);
+        GameObject breadSlots = Node("BreadSlots", Node("BreadPanel", tableObject));
         table.breadSlot = new[] { Slot("BreadSlot", breadSlots, Mixes.eMixStep.breadType, 1, 0) };
 
         table.nextButtonTap = Tappable(Node("Cook", tableObject, 0, 0, false), table.TapCookButton);

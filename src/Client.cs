@@ -194,7 +194,7 @@ public class Client : MonoBehaviour
 			}
             
             // At love level 4 the golden heart shows instead of a love experience spawn.
-            if (ClientsManager.instance.GetClientLoveLevel(clientiD) != 4)
+            if (ClientsManager.instance.GetClientLoveLevel(id) != 4)
             {
                 TriggerNormalHearth();
             }
