@@ -25,6 +25,8 @@ public class KitchenTests : GameTest
         Host.Tap(Find("Cook"));
         for (int i = 0; i < 5; i++)
             Host.Tap(Find("TapArea"));
+        Assert.Equal("Cook Ultimate Particle", table.TimeSetter.clipAnimator.lastStatePlayed);
+        Assert.InRange(table.TimeSetter.Current, 0.05f, 0.1f);
         Host.RunSeconds(7.8f);
         Assert.True(table.tableAnim.GetBool("Cook"));
         Host.RunSeconds(0.2f);

@@ -49,6 +49,10 @@ public class RuleTests : GameTest
         foreach (eRequests kind in new[] { eRequests.Color, eRequests.Shape, eRequests.ColorShape })
             Assert.Contains(kind, drawn);
         Assert.True(drawn.Count(r => r == eRequests.ColorShape) > drawn.Count(r => r == eRequests.Shape));
+
+        var uncommon = Enumerable.Range(0, 3000).Select(i => requests.GetUncommonRequest()).Distinct();
+        Assert.Equal(7, uncommon.Count());
+        Assert.DoesNotContain(eRequests.Book, uncommon);
         AssertNoError();
     }
 

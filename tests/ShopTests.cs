@@ -12,6 +12,7 @@ public class ShopTests : GameTest
         Build();
 
         Assert.True(ClientsManager.isShopOpen);
+        Assert.Contains("Tutorial_Start", UnityEngine.Analytics.Analytics.recordedEvents);
         Assert.Contains("Open", scene.Clients.doorAnimator.triggersSet);
         Assert.True(Find("DoorLight") != null);
         Assert.False(scene.Table.ingredientDoors.GetBool("close"));
@@ -129,6 +130,10 @@ public class ShopTests : GameTest
         Assert.True(scene.WaitTime.gameObject.activeSelf);
         Assert.Equal("Opens in: 9 m", scene.WaitTime.label.text);
         Assert.False(scene.Clients.bunnyAnimator.GetBool("IsSleeping"));
+        Host.Pause(true);
+        Assert.InRange(Assert.Single(Hyper.Notifications.pending).seconds, 590, 600);
+        Host.Pause(false);
+        Assert.Empty(Hyper.Notifications.pending);
 
         ClientsManager.NextClientTime = DateTime.Now.AddSeconds(30);
         scene.Clients.CloseShop();

@@ -245,22 +245,6 @@ namespace UnityEngine
                     go.SendMessage(message, value);
         }
 
-        internal static void DestroyComponent(Component c)
-        {
-            if (c is MonoBehaviour b && b.enabledState)
-            {
-                b.enabledState = false;
-                Message(b, "OnDisable");
-            }
-            if (c is MonoBehaviour behaviour)
-            {
-                StopCoroutines(behaviour);
-                invokes.RemoveAll(i => i.owner == (object)behaviour);
-            }
-            c.destroyed = true;
-            c.owner.components.Remove(c);
-        }
-
         internal static void DestroyGameObject(GameObject go)
         {
             var tree = new List<GameObject>();

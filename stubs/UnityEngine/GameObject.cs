@@ -13,11 +13,6 @@ namespace UnityEngine
         readonly Transform ownTransform;
 
         public string tag = "Untagged";
-        public int layer;
-
-        public GameObject() : this("New Game Object")
-        {
-        }
 
         public GameObject(string name)
         {
@@ -83,14 +78,6 @@ namespace UnityEngine
                 if (c is T found)
                     return found;
             return default(T);
-        }
-
-        public Component GetComponent(Type type)
-        {
-            foreach (Component c in components)
-                if (type.IsInstanceOfType(c))
-                    return c;
-            return null;
         }
 
         public T[] GetComponents<T>()

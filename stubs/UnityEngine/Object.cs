@@ -57,24 +57,6 @@ namespace UnityEngine
             return name + " (" + GetType().Name + ")";
         }
 
-        public static void Destroy(Object obj)
-        {
-            if (IsNull(obj))
-                return;
-            GameObject go = obj as GameObject;
-            if (go != null)
-                Engine.DestroyGameObject(go);
-            else if (obj is Component c)
-                Engine.DestroyComponent(c);
-            else
-                obj.destroyed = true;
-        }
-
-        public static void Destroy(Object obj, float t)
-        {
-            Destroy(obj);
-        }
-
         public static T Instantiate<T>(T original) where T : Object
         {
             return Instantiate(original, null);

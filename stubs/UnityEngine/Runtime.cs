@@ -58,11 +58,6 @@ namespace UnityEngine
             Console.WriteLine(message);
         }
 
-        public static void LogWarning(object message)
-        {
-            Console.WriteLine("Warning: " + message);
-        }
-
         public static void LogError(object message)
         {
             errors.Add(Convert.ToString(message));
@@ -102,11 +97,6 @@ namespace UnityEngine
         public static bool HasKey(string key)
         {
             return values.ContainsKey(key);
-        }
-
-        public static void DeleteKey(string key)
-        {
-            values.Remove(key);
         }
 
         public static void DeleteAll()

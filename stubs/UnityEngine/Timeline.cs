@@ -126,11 +126,6 @@ namespace UnityEngine.Playables
             return new Playable { node = NewNode(graph, inputCount, null) };
         }
 
-        public bool IsNull()
-        {
-            return node == null;
-        }
-
         public int GetInputCount()
         {
             return node.inputs.Count;

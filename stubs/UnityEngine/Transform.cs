@@ -84,13 +84,5 @@ namespace UnityEngine
         {
             SetSiblingIndex(int.MaxValue);
         }
-
-        public Transform Find(string name)
-        {
-            foreach (Transform child in children)
-                if (child.name == name)
-                    return child;
-            return null;
-        }
     }
 }
