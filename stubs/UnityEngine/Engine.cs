@@ -242,7 +242,7 @@ namespace UnityEngine
         {
             foreach (GameObject go in objects.ToArray())
                 if (!go.destroyed && go.activeInHierarchy)
-                    go.SendMessage(message, value);
+                    go.Send(message, value);
         }
 
         internal static void DestroyGameObject(GameObject go)

@@ -107,10 +107,17 @@ namespace UnityEngine
 
         /// <summary>
         /// Calls the named method, public or not, on every MonoBehaviour of this object that has it,
-        /// with the value when the method takes one argument.
+        /// with the value when the method takes one argument; with none, an error is logged.
         /// </summary>
         public void SendMessage(string methodName, object value = null)
         {
+            if (!Send(methodName, value))
+                Debug.LogError("SendMessage " + methodName + " has no receiver!");
+        }
+
+        internal bool Send(string methodName, object value)
+        {
+            bool received = false;
             foreach (Component c in components.ToArray())
             {
                 if (!(c is MonoBehaviour behaviour))
@@ -120,7 +127,9 @@ namespace UnityEngine
                     continue;
                 object[] args = method.GetParameters().Length == 1 ? new[] { value } : null;
                 Engine.Call(behaviour, method, args);
+                received = true;
             }
+            return received;
         }
 
         /// <summary>
