@@ -126,7 +126,7 @@ public class InterfaceTests : GameTest
         Host.RunSeconds(0.2f);
         Assert.Equal(1, arrived);
         GameObject flight = particles.transform.GetChild(particles.transform.childCount - 1).gameObject;
-        Assert.True(Vector3.Distance(target.position, flight.transform.position) < 0.5f);
+        Assert.True((target.position - flight.transform.position).magnitude < 0.5f);
         Assert.False(flight.activeSelf);
         Assert.Single(particles.currencyPool);
 

@@ -60,7 +60,6 @@ namespace UnityEngine
         /// </summary>
         public readonly List<string> triggersSet = new List<string>();
         public string lastStatePlayed;
-        public float lastNormalizedTime;
 
         public void SetTrigger(string name)
         {
@@ -80,7 +79,6 @@ namespace UnityEngine
         public void Play(string stateName, int layer, float normalizedTime)
         {
             lastStatePlayed = stateName;
-            lastNormalizedTime = normalizedTime;
         }
     }
 

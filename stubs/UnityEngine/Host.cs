@@ -40,7 +40,7 @@ namespace UnityEngine
         public static void Tap(GameObject target)
         {
             Input.pressedThisFrame = true;
-            var data = new PointerEventData(Input.mousePosition);
+            var data = new PointerEventData();
             for (Transform t = target.transform; t != null; t = t.parent)
             {
                 IPointerClickHandler[] handlers = t.gameObject.GetComponents<IPointerClickHandler>();
@@ -58,7 +58,7 @@ namespace UnityEngine
         /// </summary>
         public static void Hover(GameObject target)
         {
-            var data = new PointerEventData(Input.mousePosition);
+            var data = new PointerEventData();
             foreach (IPointerEnterHandler handler in target.GetComponents<IPointerEnterHandler>())
                 Guard(() => handler.OnPointerEnter(data));
             Engine.Frame();
@@ -70,14 +70,13 @@ namespace UnityEngine
         public static void Drag(GameObject target, float dx, int frames = 5)
         {
             Input.pressedThisFrame = true;
-            var data = new PointerEventData(Input.mousePosition);
+            var data = new PointerEventData();
             foreach (IPointerDownHandler handler in target.GetComponents<IPointerDownHandler>())
                 Guard(() => handler.OnPointerDown(data));
             Engine.Frame();
             for (int i = 0; i < frames; i++)
             {
                 Input.mousePosition += new Vector3(dx / frames, 0, 0);
-                data = new PointerEventData(Input.mousePosition);
                 foreach (IDragHandler handler in target.GetComponents<IDragHandler>())
                     Guard(() => handler.OnDrag(data));
                 Engine.Frame();

@@ -70,14 +70,6 @@ namespace UnityEngine
         {
             Component comp = original as Component;
             GameObject source = comp != null ? comp.gameObject : original as GameObject;
-            if (source == null)
-            {
-                T copy = (T)Activator.CreateInstance(original.GetType(), true);
-                CopySerializedFields(original, copy, null);
-                copy.name = original.name + "(Clone)";
-                return copy;
-            }
-
             var map = new Dictionary<Object, Object>();
             GameObject clone = CloneTree(source, map);
             clone.name = source.name + "(Clone)";

@@ -308,10 +308,7 @@ namespace UnityEngine.Timeline
     {
         public TrackClipTypeAttribute(Type clipClass)
         {
-            inspectedType = clipClass;
         }
-
-        public readonly Type inspectedType;
     }
 
     [AttributeUsage(AttributeTargets.Class)]
@@ -319,9 +316,6 @@ namespace UnityEngine.Timeline
     {
         public TrackColorAttribute(float r, float g, float b)
         {
-            color = new Color(r, g, b);
         }
-
-        public Color color { get; }
     }
 }

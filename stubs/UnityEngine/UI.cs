@@ -33,12 +33,9 @@ namespace UnityEngine.EventSystems
 {
     public class PointerEventData
     {
-        internal PointerEventData(Vector2 position)
+        internal PointerEventData()
         {
-            this.position = position;
         }
-
-        public Vector2 position { get; }
     }
 
     public interface IEventSystemHandler
