@@ -57,11 +57,6 @@ namespace UnityEngine
             return name + " (" + GetType().Name + ")";
         }
 
-        public static T Instantiate<T>(T original) where T : Object
-        {
-            return Instantiate(original, null);
-        }
-
         /// <summary>
         /// Copies the serialized fields (public or [SerializeField], not delegates), so runtime
         /// state and event subscribers are not carried over, as in Unity.
