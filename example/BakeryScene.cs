@@ -87,7 +87,6 @@ public class BakeryScene
         cameraObject.AddComponent<ProCamera2D>();
         scene.CameraDrag = cameraObject.AddComponent<CameraDrag>();
         scene.CameraDrag.mCamera = camera;
-        scene.CameraDrag.mCollider = cameraObject.AddComponent<BoxCollider2D>();
 
         scene.Shop = Add<Shop>("Shop", root);
         GameObject canvasObject = Node("Canvas", root);
@@ -117,13 +116,8 @@ public class BakeryScene
         particles.prefab = flight;
         int targets = System.Enum.GetValues(typeof(ParticleManager.eParticleTarget)).Length;
         particles.ParticleTargets = new Transform[targets];
-        particles.ParticleSprites = new Sprite[targets];
         for (int i = 0; i < targets; i++)
-        {
-            string name = ((ParticleManager.eParticleTarget)i).ToString();
-            particles.ParticleTargets[i] = Node("Target_" + name, particles.gameObject, -4 + i, 6).transform;
-            particles.ParticleSprites[i] = Art("Particles/" + name);
-        }
+            particles.ParticleTargets[i] = Node("Target_" + (ParticleManager.eParticleTarget)i, particles.gameObject, -4 + i, 6).transform;
 
         GameObject coinPrefab = Node("Coin", null, 0, 0, false);
         LerpCoin coin = coinPrefab.AddComponent<LerpCoin>();
@@ -171,7 +165,6 @@ public class BakeryScene
         GameObject tableObject = Node("Table", root, 0, -2);
         Mixes table = scene.Table = tableObject.AddComponent<Mixes>();
         table.TapAccelerator = Node("TapAccelerator", tableObject);
-        table.InstructionLabel = Label("Instructions", tableObject);
         table.EmptySprite = Art("Table/Empty");
         table.MixValues = new int[3];
 
@@ -223,10 +216,8 @@ public class BakeryScene
         ClientsManager clients = scene.Clients = managerObject.AddComponent<ClientsManager>();
         ClientRequestsData requests = scene.Requests = managerObject.AddComponent<ClientRequestsData>();
 
-        clients.StartNode = Node("StartNode", managerObject, -6, 0).transform;
         clients.BackNode = Node("BackNode", managerObject, 6, 0).transform;
         clients.MainClientNode = new Transform[3];
-        clients.SecondaryNodes = new Transform[] { Node("SecondaryNode", managerObject, -4, 0).transform };
         clients.mainClients = new List<Client> { null, null, null };
         clients.clients = new List<Client>();
         for (int i = 0; i < 11; i++)
@@ -289,11 +280,8 @@ public class BakeryScene
         clients.doorLight = Node("DoorLight", root, 6, 1, false);
         clients.doorCrowd = Add<Animator>("Crowd", root, 7, 0);
         clients.goldenHearth = Node("GoldenHeart", root, 0, 3, false);
-        clients.mixer = new AudioMixer { name = "Mixer" };
         clients.openStoreSnapshot = new AudioMixerSnapshot { name = "Open" };
         clients.closedStoreSnapshot = new AudioMixerSnapshot { name = "Closed" };
-        clients.snapshopts = new[] { clients.openStoreSnapshot, clients.closedStoreSnapshot };
-        clients.weights = new[] { 1f, 0f };
 
         WaitTimeClients waitTime = scene.WaitTime = Add<WaitTimeClients>("WaitTime", root, 0, 3, false);
         waitTime.label = Add<TextMeshPro>("WaitLabel", waitTime.gameObject);
@@ -344,13 +332,10 @@ public class BakeryScene
         for (int i = 0; i < 3; i++)
             messages[i] = Add<Animator>("Message_" + (eCanvasMessage)i, canvasObject, 0, 0, false);
         SetSerialized(canvas, "Messages", messages);
-        canvas.upgradePanel = Node("Upgrade", canvasObject, 0, 0, false);
-        canvas.upgradePanelLetter = Node("UpgradeLetter", canvas.upgradePanel);
+        canvas.upgradePanelLetter = Node("UpgradeLetter", canvasObject, 0, 0, false);
         canvas.trinketBFD = Add<TrinketBFD>("Trinket", canvasObject, 0, 0, false);
 
         canvas.winnerUI = Add<WinnerUI>("Winner", canvasObject);
-        canvas.winnerUI.RankImage = canvas.winnerUI.gameObject.AddComponent<SpriteRenderer>();
-        canvas.winnerUI.Ranks = new[] { Art("Ranks/Bronze"), Art("Ranks/Silver"), Art("Ranks/Gold") };
 
         BFD_NewIngredient newIngredient = canvas.newIngredientBfd = Add<BFD_NewIngredient>("NewIngredient", canvasObject, 0, 0, false);
         newIngredient.BreadPreview = Add<Image>("Preview", newIngredient.gameObject);
@@ -368,7 +353,6 @@ public class BakeryScene
         {
             ChatContainer box = chat.container[i] = Add<ChatContainer>("Chat_" + (eChatContainer)i, chat.gameObject, 0, 0, false);
             box.label = Label("ChatText", box.gameObject);
-            box.portrait = Add<Image>("Portrait", box.gameObject);
         }
 
         BuildGiftsLog(scene, canvasObject);
@@ -398,7 +382,6 @@ public class BakeryScene
         Tappable(Node("CloseLog", log.gameObject), () => log.gameObject.SetActive(false));
         Tappable(Node("NextPage", log.gameObject), log.NextPage);
         Tappable(Node("PreviousPage", log.gameObject), log.PreviousPage);
-        log.LockedSprite = Art("Clients/Avatars/trinket_missing");
         log.NpcAvatar = Add<Image>("LogAvatar", log.gameObject);
         log.GiftAvatar = Add<Image>("LogGift", log.gameObject);
         log.descriptionLabel = Label("LogDescription", log.gameObject);

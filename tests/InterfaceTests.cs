@@ -120,7 +120,7 @@ public class InterfaceTests : GameTest
         ParticleManager particles = scene.Particles;
         Transform target = particles.ParticleTargets[(int)ParticleManager.eParticleTarget.book];
         int arrived = 0;
-        particles.SpawnParticle(Vector3.zero, particles.ParticleSprites[3], target, () => arrived++);
+        particles.SpawnParticle(Vector3.zero, null, target, () => arrived++);
         Host.RunSeconds(0.4f);
         Assert.Equal(0, arrived);
         Host.RunSeconds(0.2f);

@@ -57,16 +57,15 @@ namespace UnityEngine
         /// <summary>
         /// An exception in a message is logged as an error and the loop goes on, as in Unity.
         /// </summary>
-        internal static object Call(MonoBehaviour target, MethodInfo method, object[] args = null)
+        internal static void Call(MonoBehaviour target, MethodInfo method, object[] args = null)
         {
             try
             {
-                return method.Invoke(target, args);
+                method.Invoke(target, args);
             }
             catch (TargetInvocationException e)
             {
                 Debug.LogException(e.InnerException);
-                return null;
             }
         }
 
@@ -245,37 +244,21 @@ namespace UnityEngine
                     go.Send(message, value);
         }
 
-        internal static void DestroyGameObject(GameObject go)
-        {
-            var tree = new List<GameObject>();
-            Collect(go, tree);
-            go.SetActive(false);
-            foreach (GameObject g in tree)
-            {
-                foreach (Component c in g.components.ToArray())
-                {
-                    if (c is MonoBehaviour b)
-                    {
-                        StopCoroutines(b);
-                        invokes.RemoveAll(i => i.owner == (object)b);
-                    }
-                    c.destroyed = true;
-                }
-                g.destroyed = true;
-                objects.Remove(g);
-            }
-            if (go.transform.parent != null)
-                go.transform.parent.RemoveChild(go.transform);
-        }
-
         /// <summary>
-        /// Destroys every object and forgets what was pending for them.
+        /// Destroys every object (OnDisable runs as each root goes inactive) and forgets what was
+        /// pending for them.
         /// </summary>
         internal static void Unload()
         {
             foreach (GameObject go in objects.ToArray())
-                if (!go.destroyed && go.transform.parent == null)
-                    DestroyGameObject(go);
+                if (go.transform.parent == null)
+                    go.SetActive(false);
+            foreach (GameObject go in objects)
+            {
+                foreach (Component c in go.components)
+                    c.destroyed = true;
+                go.destroyed = true;
+            }
             objects.Clear();
             coroutines.Clear();
             invokes.Clear();

@@ -60,12 +60,6 @@ namespace UnityEngine
                 Engine.RefreshTree(gameObject);
         }
 
-        internal void RemoveChild(Transform child)
-        {
-            children.Remove(child);
-            child.parentTransform = null;
-        }
-
         public int GetSiblingIndex()
         {
             return parentTransform == null ? 0 : parentTransform.children.IndexOf(this);
