@@ -116,8 +116,12 @@ public class BakeryScene
         particles.prefab = flight;
         int targets = System.Enum.GetValues(typeof(ParticleManager.eParticleTarget)).Length;
         particles.ParticleTargets = new Transform[targets];
+        particles.ParticleSprites = new Sprite[targets];
         for (int i = 0; i < targets; i++)
+        {
             particles.ParticleTargets[i] = Node("Target_" + (ParticleManager.eParticleTarget)i, particles.gameObject, -4 + i, 6).transform;
+            particles.ParticleSprites[i] = Art("Particles/" + (ParticleManager.eParticleTarget)i);
+        }
 
         GameObject coinPrefab = Node("Coin", null, 0, 0, false);
         LerpCoin coin = coinPrefab.AddComponent<LerpCoin>();
@@ -220,7 +224,7 @@ public class BakeryScene
         clients.MainClientNode = new Transform[3];
         clients.mainClients = new List<Client> { null, null, null };
         clients.clients = new List<Client>();
-        for (int i = 0; i < 11; i++)
+        for (int i = 0; i < 10; i++)
         {
             Client client = Add<Client>("Client" + i, managerObject, -6, 0);
             client.id = i;
@@ -370,6 +374,10 @@ public class BakeryScene
         heart.MiddleCall = new UnityEvent();
         heart.EndCall = new UnityEvent();
         heart.EndCall.AddListener(() => photograph.gameObject.SetActive(true));
+        heart.EndCall.AddListener(() => heart.gameObject.SetActive(false));
+        GameObject goldenHeart = scene.Clients.goldenHearth;
+        Tappable(goldenHeart, () => { goldenHeart.SetActive(false); heart.TriggerBFD(0); });
+        Tappable(Node("ClosePhoto", photograph.gameObject), () => { photograph.Disable(); photograph.gameObject.SetActive(false); });
 
         Tappable(Node("Cheat", canvasObject), canvasObject.AddComponent<CheatCoins>().AddCoins);
     }

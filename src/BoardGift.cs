@@ -72,8 +72,8 @@ public class BoardGift : MonoBehaviour, IPointerClickHandler
     }
 
     /// <summary>
-    /// Does nothing until the gift has stopped; then the gift is unlocked and remembered as the
-    /// last one redeemed.
+    /// Does nothing until the gift has stopped; then the gift is unlocked and, when it is a
+    /// trinket, remembered as the last one the log shows.
     /// </summary>
     public void TryLaunch()
     {
@@ -81,8 +81,11 @@ public class BoardGift : MonoBehaviour, IPointerClickHandler
             return;
 
         ClientsGifts.UnlockGift(clientID, giftID);
-        GiftsLog.lastUnlockedClientID = clientID;
-        GiftsLog.lastUnlockedClientGift = giftID;
+        if (giftID < ClientsGifts.LimitPerClient)
+        {
+            GiftsLog.lastUnlockedClientID = clientID;
+            GiftsLog.lastUnlockedClientGift = giftID;
+        }
         TrinketBFD.LastClient = clientID;
 
         gameObject.SetActive(false);

@@ -37,7 +37,7 @@ public class CanvasManager : MonoBehaviour
 
 	private void Start()
 	{
-		
+		EnableStars();
 	}
 
 	public void EndScreenDelayed(System.Action callEnd, eRank rank)

@@ -305,6 +305,11 @@ public class ClientRequestsData : MonoBehaviour
 
     public void ResetBubble()
     {
+        for (int i = 0; i < orderSprite.Length; i++)
+        {
+            orderSprite[i].SetActive(true);
+        }
+
         happyExpression.SetActive(false);
         sadExpression.SetActive(false);
     }

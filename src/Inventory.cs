@@ -30,7 +30,7 @@ public static class Inventory
         AddCoins(amount);
 
         if (ParticleManager.instance != null)
-            ParticleManager.instance.SpawnParticle(position, null, ParticleManager.eParticleTarget.coins);
+            ParticleManager.instance.SpawnParticle(position, ParticleManager.instance.ParticleSprites[(int)ParticleManager.eParticleTarget.coins], ParticleManager.eParticleTarget.coins);
     }
 
     /// <summary>

@@ -19,7 +19,7 @@ public class LoveBar : MonoBehaviour
 
     public void SpawnLoveExperience(Client client)
     {
-        ParticleManager.instance.SpawnParticle(client.transform.position, null, ParticleManager.eParticleTarget.love, () => AddLove(client));
+        ParticleManager.instance.SpawnParticle(client.transform.position, ParticleManager.instance.ParticleSprites[(int)ParticleManager.eParticleTarget.love], ParticleManager.eParticleTarget.love, () => AddLove(client));
     }
 
     /// <summary>

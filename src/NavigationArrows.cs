@@ -17,8 +17,7 @@ public class NavigationArrows : MonoBehaviour {
         tempFirst.transform.SetAsLastSibling();
     }
     /// <summary>
-    /// Rotates the list right, yet the moved object still becomes the last sibling, so draw order
-    /// and list order can differ.
+    /// Rotates the list right by one and moves that object first among its siblings.
     /// </summary>
     public void LeftArrow()
     {
@@ -28,6 +27,6 @@ public class NavigationArrows : MonoBehaviour {
         feelsIngredients.Remove(tempLast);
         feelsIngredients.Insert(0, tempLast);
 
-        tempLast.transform.SetAsLastSibling();
+        tempLast.transform.SetAsFirstSibling();
     }
 }

@@ -97,10 +97,13 @@ public class Oven : MonoBehaviour
     /// <summary>
     /// Reads the saved bread, shape and filling indexes and puts the matching product into the
     /// first free bread slot. If no slot is free, the product is lost, but the oven is still
-    /// emptied.
+    /// emptied. An empty oven gives nothing.
     /// </summary>
     public void Open()
     {
+        if (!isFilled)
+            return;
+
         if (OnOpened != null)
             OnOpened(this);
 

@@ -50,6 +50,8 @@ public class InterfaceTests : GameTest
     {
         Build();
         CanvasManager canvas = scene.Canvas;
+        Assert.Equal(0f, canvas.stars[0].fillAmount);
+        Assert.False(canvas.stars[1].gameObject.activeSelf);
         HyperSave.SetInt(HyperSaveNames.IntKeys.shopLevel, 1);
         HyperSave.SetInt(HyperSaveNames.IntKeys.shopExperience, 5);
         canvas.EnableStars();
@@ -172,7 +174,7 @@ public class InterfaceTests : GameTest
         Assert.Equal(2, items[0].transform.GetSiblingIndex());
         arrows.LeftArrow();
         Assert.Equal(items, arrows.feelsIngredients);
-        Assert.Equal(2, items[0].transform.GetSiblingIndex());
+        Assert.Equal(0, items[0].transform.GetSiblingIndex());
         AssertNoError();
     }
 

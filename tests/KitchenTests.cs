@@ -26,7 +26,7 @@ public class KitchenTests : GameTest
         for (int i = 0; i < 5; i++)
             Host.Tap(Find("TapArea"));
         Assert.Equal("Cook Ultimate Particle", table.TimeSetter.clipAnimator.lastStatePlayed);
-        Assert.InRange(table.TimeSetter.Current, 0.05f, 0.1f);
+        Assert.InRange(table.TimeSetter.Current, 0.1f, 0.15f);
         Host.RunSeconds(7.8f);
         Assert.True(table.tableAnim.GetBool("Cook"));
         Host.RunSeconds(0.2f);
@@ -38,6 +38,8 @@ public class KitchenTests : GameTest
         Assert.Equal(product, BreadInventory.GetSlotIngredientSubType(0));
         Assert.Equal(1, PlayerPrefs.GetInt("PASTRIE_UNLOCKED_BOOK_2_" + product));
         Assert.False(scene.Ovens[0].isFilled);
+        scene.Ovens[0].Open();
+        Assert.True(BreadInventory.isSlotEmpty(1));
         Assert.True(table.SpriteMix[0].enabled);
         Assert.True(scene.Shop.gameObject.activeSelf);
         Assert.False(table.ingredientDoors.GetBool("close"));

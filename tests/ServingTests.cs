@@ -14,6 +14,12 @@ public class ServingTests : GameTest
         return new[] { client.RecipeType, client.RecipeSubType };
     }
 
+    Sprite LastFlightSprite()
+    {
+        Transform particles = scene.Particles.transform;
+        return particles.GetChild(particles.childCount - 1).GetComponent<CurvedAnimation>().mRenderer.sprite;
+    }
+
     [Fact]
     public void Job04_ServeAClient()
     {
@@ -38,6 +44,7 @@ public class ServingTests : GameTest
         Assert.False(client.canAppear);
         Assert.NotNull(Counter(0));
         Assert.NotSame(client, Counter(0));
+        Assert.True(scene.Requests.orderSprite[1].activeSelf);
         AssertNoError();
     }
 
@@ -55,6 +62,7 @@ public class ServingTests : GameTest
         Host.Tap(coin);
         Assert.Equal(1, Inventory.Coins);
         Assert.False(coin.activeSelf);
+        Assert.Same(scene.Particles.ParticleSprites[(int)ParticleManager.eParticleTarget.coins], LastFlightSprite());
         Host.Hover(scene.Board.transform.GetChild(4).gameObject);
         Assert.Equal(2, Inventory.Coins);
 
@@ -80,6 +88,7 @@ public class ServingTests : GameTest
         Assert.Equal(2, scene.Clients.GetClientLove(client.id));
         Assert.Equal(2f / 3, scene.Love.fillImage.fillAmount, 3);
         Assert.False(ClientsManager.TryingSpawningLove);
+        Assert.Same(scene.Particles.ParticleSprites[(int)ParticleManager.eParticleTarget.love], LastFlightSprite());
 
         Host.RunSeconds(7);
         client = Counter(0);
@@ -108,6 +117,12 @@ public class ServingTests : GameTest
         Assert.Equal(2, GiftsLog.lastUnlockedClientID);
         Assert.Equal(0, GiftsLog.lastUnlockedClientGift);
         Assert.Equal(2, TrinketBFD.LastClient);
+        scene.Gift.TriggerMovement(new Vector3(0, 0, 0), new Vector3(0, -3, 0), 6, 3);
+        Host.RunSeconds(1.1f);
+        Host.Tap(scene.Gift.gameObject);
+        Assert.True(ClientsGifts.IsGiftUnlocked(6, 3));
+        Assert.Equal(0, GiftsLog.lastUnlockedClientGift);
+        Assert.All(scene.Clients.clients, c => Assert.NotNull(ClientsGifts.GetGiftDescription(c.id, 0)));
         ClientsGifts.UnlockGift(4, 3);
         ClientsGifts.UnlockGift(5, 1);
         scene.Clients.TriggerClientShown(4);
@@ -140,27 +155,39 @@ public class ServingTests : GameTest
     {
         Build();
         HeartBFD heart = scene.Heart;
-        heart.TriggerBFD(3);
+        GameObject goldenHeart = scene.Clients.goldenHearth;
+        ClientsManager.TryingSpawningLove = true;
+        goldenHeart.SetActive(true);
+        Host.Tap(goldenHeart);
+        Assert.False(goldenHeart.activeSelf);
         Assert.True(heart.TutorialHand.activeSelf);
-        for (int i = 0; i < 6; i++)
+        for (int i = 0; i < 4; i++)
             Host.Tap(heart.gameObject);
-        Assert.Equal(new[] { "Tap", "Tap", "Tap", "Tap", "Click" }, heart.bfdAnimator.triggersSet);
-
-        heart.gameObject.SetActive(false);
-        heart.TriggerBFD(3);
-        Assert.False(heart.TutorialHand.activeSelf);
+        Assert.DoesNotContain("Click", heart.bfdAnimator.triggersSet);
         Host.Tap(heart.gameObject);
-        Assert.Equal("Tap", heart.bfdAnimator.triggersSet[5]);
+        Host.Tap(heart.gameObject);
+        Assert.Equal(new[] { "Tap", "Tap", "Tap", "Tap", "Click" }, heart.bfdAnimator.triggersSet);
 
         TrinketBFD.LastClient = 3;
         ClientsGifts.UnlockGift(5, 4);
         Host.AnimationEvent(heart.gameObject, "OnAnimationFinished");
+        Assert.False(heart.gameObject.activeSelf);
         Assert.True(scene.Photograph.gameObject.activeSelf);
         Assert.Equal(new[] { "first_time" }, scene.Photograph.clients[3].triggersSet);
         Assert.Equal(1, scene.Clients.GetClientLoveLevel(3));
         Assert.True(ClientsGifts.IsGiftUnlocked(3, 4));
         Assert.Equal(new[] { "rest_times" }, scene.Photograph.clients[5].triggersSet);
         Assert.Empty(scene.Photograph.clients[4].triggersSet);
+
+        goldenHeart.SetActive(true);
+        Host.Tap(goldenHeart);
+        Assert.False(heart.TutorialHand.activeSelf);
+        Host.Tap(heart.gameObject);
+        Assert.Equal("Tap", heart.bfdAnimator.triggersSet[5]);
+        Assert.True(ClientsManager.TryingSpawningLove);
+        Host.Tap(Find("ClosePhoto"));
+        Assert.False(ClientsManager.TryingSpawningLove);
+        Assert.False(scene.Photograph.gameObject.activeSelf);
         AssertNoError();
     }
 }

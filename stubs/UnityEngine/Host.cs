@@ -33,13 +33,14 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// A tap on the object: the click goes to the first object up its hierarchy with pointer
-        /// click handlers (a Button runs its onClick), and the press is the mouse press of the frame
-        /// that then runs.
+        /// A tap on the object: a frame with the mouse press, then, on release, the click goes to
+        /// the first object up its hierarchy with pointer click handlers (a Button runs its
+        /// onClick), and a frame runs.
         /// </summary>
         public static void Tap(GameObject target)
         {
             Input.pressedThisFrame = true;
+            Engine.Frame();
             var data = new PointerEventData();
             for (Transform t = target.transform; t != null; t = t.parent)
             {

@@ -78,5 +78,10 @@ namespace UnityEngine
         {
             SetSiblingIndex(int.MaxValue);
         }
+
+        public void SetAsFirstSibling()
+        {
+            SetSiblingIndex(0);
+        }
     }
 }
