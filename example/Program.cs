@@ -1,5 +1,6 @@
 // The start: builds the bakery scene, runs the engine loop and plays the player's actions read from
-// standard input, one a line. The game's Debug.Log output goes to the console.
+// standard input, one a line. The game's Debug.Log output goes to the console. When the input ends
+// PlayerPrefs are saved, as Unity saves them when the app quits.
 using System;
 using System.Globalization;
 using UnityEngine;
@@ -25,6 +26,7 @@ public static class Program
             Console.WriteLine("> " + line.Trim());
             Play(words);
         }
+        PlayerPrefs.Save();
     }
 
     static void Play(string[] words)
@@ -47,6 +49,12 @@ public static class Program
                     return;
                 case "event":
                     WithObject(words[1], go => Host.AnimationEvent(go, words[2]));
+                    return;
+                case "pause":
+                    Host.Pause(true);
+                    return;
+                case "resume":
+                    Host.Pause(false);
                     return;
                 case "show":
                     Show();

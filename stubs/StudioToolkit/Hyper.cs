@@ -1,6 +1,6 @@
 // Stand-in for the studio toolkit (Hyper and RensaVia): sound, ads, local notifications and the
 // manager registry. There is no sound, ad network or device here; each keeps what it was asked to
-// do, so a test can read it.
+// do, so a test can read it, and sounds and notifications are logged.
 using System;
 using System.Collections.Generic;
 using RensaVia.AudioManagement;
@@ -115,11 +115,13 @@ namespace Hyper
         public static void CreateNotification(int seconds, string body, string title)
         {
             pending.Add(new Pending { seconds = seconds, body = body, title = title });
+            Debug.Log("Notification in " + seconds + " s: " + title + ": " + body);
         }
 
         public static void CancelNotifications()
         {
             pending.Clear();
+            Debug.Log("Notifications cancelled");
         }
     }
 }

@@ -1,9 +1,10 @@
 // Stand-in for Unity's runtime services: Time (one fixed step of 0.02 s a frame), Input (the
 // host's taps and drags), Screen, Application, Debug (errors are kept for the tests), PlayerPrefs
-// (in memory) and Resources (a blank placeholder asset named after its path).
+// (kept in a file, as on a device) and Resources (a blank placeholder asset named after its path).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.IO;
 
 namespace UnityEngine
 {
@@ -70,9 +71,44 @@ namespace UnityEngine
         }
     }
 
+    /// <summary>
+    /// As on a device, the values outlive a run: read from FileName in the working directory on
+    /// first use and written there by Save, one "key TAB value" line each.
+    /// </summary>
     public static class PlayerPrefs
     {
-        static readonly Dictionary<string, string> values = new Dictionary<string, string>();
+        public const string FileName = "PlayerPrefs.txt";
+
+        static Dictionary<string, string> stored;
+
+        static Dictionary<string, string> values
+        {
+            get
+            {
+                if (stored == null)
+                {
+                    stored = new Dictionary<string, string>();
+                    if (File.Exists(FileName))
+                    {
+                        foreach (string line in File.ReadAllLines(FileName))
+                        {
+                            int tab = line.IndexOf('\t');
+                            if (tab > 0)
+                                stored[line.Substring(0, tab)] = line.Substring(tab + 1);
+                        }
+                    }
+                }
+                return stored;
+            }
+        }
+
+        public static void Save()
+        {
+            var lines = new List<string>();
+            foreach (KeyValuePair<string, string> pair in values)
+                lines.Add(pair.Key + "\t" + pair.Value);
+            File.WriteAllLines(FileName, lines);
+        }
 
         public static int GetInt(string key, int defaultValue = 0)
         {
