@@ -23,10 +23,15 @@ public class MoveBtnsIphoneX : MonoBehaviour
     }
         
     /// <summary>
-    /// Always false, so the offset in Start is never applied.
+    /// True when the screen is one of the listed sizes.
     /// </summary>
     bool isIphoneXType()
     {
+        for (int i = 0; i < FixedScreenSizes.Length; i++)
+        {
+            if (FixedScreenSizes[i] == new Vector2(Screen.width, Screen.height))
+                return true;
+        }
         return false;
     }
 

@@ -159,6 +159,12 @@ public class InterfaceTests : GameTest
         Assert.Equal(0.05f, raw.uvRect.x, 4);
         Assert.Equal(0.01f, sprite.material.mainTextureOffset.y, 4);
         Assert.True(button.transform.localPosition == Vector3.zero);
+        Screen.SetResolution(1125, 2436, true);
+        var shifted = new GameObject("Shifted");
+        shifted.AddComponent<MoveBtnsIphoneX>().offsetVale = new[] { 50f };
+        Host.RunFrames(1);
+        Screen.SetResolution(1080, 1920, true);
+        Assert.True(shifted.transform.localPosition == Vector3.up * 50f);
 
         var list = new GameObject("Feelings");
         var items = new List<GameObject>();
