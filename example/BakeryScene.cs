@@ -339,7 +339,7 @@ public class BakeryScene
         canvas.upgradePanelLetter = Node("UpgradeLetter", canvasObject, 0, 0, false);
         canvas.trinketBFD = Add<TrinketBFD>("Trinket", canvasObject, 0, 0, false);
 
-        canvas.winnerUI = Add<WinnerUI>("Winner", canvasObject);
+        canvas.winnerUI = Add<WinnerUI>("Winner", canvasObject, 0, 0, false);
 
         BFD_NewIngredient newIngredient = canvas.newIngredientBfd = Add<BFD_NewIngredient>("NewIngredient", canvasObject, 0, 0, false);
         newIngredient.BreadPreview = Add<Image>("Preview", newIngredient.gameObject);

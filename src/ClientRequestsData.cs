@@ -51,7 +51,7 @@ public class ClientRequestsData : MonoBehaviour
         {
             return eRequests.Color;
         }
-        else if (randomNumber > 0.92f && randomNumber < 0.94f)
+        else if (randomNumber >= 0.92f && randomNumber < 0.94f)
         {
             return eRequests.Shape;
         }
@@ -180,6 +180,7 @@ public class ClientRequestsData : MonoBehaviour
         bookImage[clientID].gameObject.SetActive(false);
         shapeMixImage[clientID].gameObject.SetActive(false);
         resultImage[clientID].gameObject.SetActive(false);
+        anyResultImage[clientID].SetActive(false);
     }
 
     /// <summary>
@@ -275,8 +276,6 @@ public class ClientRequestsData : MonoBehaviour
     {
         DeactivateAllClientRequests(clientID);
 
-        // anyResultImage is not cleared by DeactivateAllClientRequests, so it stays on after
-        // another request is set.
         anyResultImage[clientID].SetActive(true);
         orderBubbles[clientID].GetComponent<Animator>().SetBool("AnyResult", true);
     }

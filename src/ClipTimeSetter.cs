@@ -13,17 +13,17 @@ public class ClipTimeSetter : MonoBehaviour {
 
     public void SetClipTime(float newLevel)
     {
-        // Targets of 1 or more are ignored, so the clip never aims past its end.
+        // Targets of 1 or more are ignored and those below 0 aim at 0, so the clip never aims
+        // outside its length.
         if (newLevel < 1f)
         { 
-                    Target = newLevel;
+                    Target = Mathf.Clamp01(newLevel);
         }
     }
 
 
     /// <summary>
-    /// Moves toward the target in fixed steps, 0.015 up and 0.025 down. Because of that step size
-    /// Current rarely lands exactly on Target, so it can keep overshooting and replaying the clip.
+    /// Moves toward the target in fixed steps, 0.015 up and 0.025 down, stopping on Target.
     /// </summary>
     void FixedUpdate() {
 
@@ -31,11 +31,11 @@ public class ClipTimeSetter : MonoBehaviour {
         {
             if (Current < Target)
             {
-                Current += .015f;
+                Current = Mathf.Clamp(Current + .015f, 0f, Target);
             }
             else
             {
-                Current -= .025f;
+                Current = Mathf.Clamp(Current - .025f, Target, 1f);
             }
 
             Current = Mathf.Clamp(Current, 0f, 1f);

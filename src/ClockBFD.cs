@@ -13,12 +13,17 @@ public class ClockBFD : MonoBehaviour {
     public static event ClockBFDCall OnFinished;
 
     /// <summary>
-    /// Subscribes in Start and never unsubscribes, so after this object is destroyed the static
-    /// event still points at it.
+    /// Subscribes in Start and unsubscribes in OnDestroy, so the static event never points at a
+    /// destroyed object.
     /// </summary>
     private void Start()
     {
         ClientsManager.OnBellUsed += TriggerBFD;
+    }
+
+    private void OnDestroy()
+    {
+        ClientsManager.OnBellUsed -= TriggerBFD;
     }
 
     public void TriggerBFD()

@@ -102,14 +102,24 @@ public class Mixes : MonoBehaviour
 	/// </summary>
 	int[] StepSlotLimits = {1, 2, 2};
 
+	ClientsManager.ClientManagerCall onShopOpen, onShopClosed;
+
     void Awake()
     {
         instance = this;
 		TapAccelerator.SetActive(true);
-		// Subscribed in Awake and never removed, so a destroyed instance stays on the static
-		// event.
+		// Subscribed in Awake and removed in OnDestroy with the handlers added in Start.
 		ClientsManager.ShopClosed += InterruptCooking;
 
+	}
+
+	void OnDestroy()
+	{
+		ClientsManager.ShopClosed -= InterruptCooking;
+		MixSlot.OnMixDrag -= OnDragStarted;
+		MixSlot.OnEndMixDrag -= OnDragEnded;
+		ClientsManager.ShopOpen -= onShopOpen;
+		ClientsManager.ShopClosed -= onShopClosed;
 	}
 
     public void Start()
@@ -119,13 +129,13 @@ public class Mixes : MonoBehaviour
 
 
 
-       ClientsManager.ShopOpen += () =>
+       ClientsManager.ShopOpen += onShopOpen = () =>
 	    {
 			BellButton.SetActive(false);
 			ForceUnlockSlotsInteraction();
 	    };
 
-	    ClientsManager.ShopClosed += () =>
+	    ClientsManager.ShopClosed += onShopClosed = () =>
 		    {
 			    if (TutorialManager.isTutorialOver)
 			        BellButton.SetActive(true);

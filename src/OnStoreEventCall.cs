@@ -8,12 +8,18 @@ public class OnStoreEventCall : MonoBehaviour
 
 
 	/// <summary>
-	/// Subscribed in Awake and never removed, so the handlers outlive this object.
+	/// Subscribed in Awake and removed in OnDestroy, so the handlers end with this object.
 	/// </summary>
 	void Awake()
 	{
 		ClientsManager.ShopOpen += OnShopOpen;
 		ClientsManager.ShopClosed += OnShopClose;
+	}
+
+	void OnDestroy()
+	{
+		ClientsManager.ShopOpen -= OnShopOpen;
+		ClientsManager.ShopClosed -= OnShopClose;
 	}
 
 	public void OnShopOpen()

@@ -24,13 +24,13 @@ public class WaitTimeClients : MonoBehaviour {
 
     void FixedUpdate() {
 
-        // Uses the Minutes component, not TotalMinutes. A wait of 1 h 5 m therefore shows "5 m",
-        // and anything under a minute shows seconds.
+        // Whole minutes, hours included, so a wait of 1 h 5 m shows "65 m"; anything under a
+        // minute shows seconds.
         System.TimeSpan diffTime =  (nextTriggerTime - System.DateTime.Now);
 
-        if (diffTime.Minutes > 0)
+        if ((int)diffTime.TotalMinutes > 0)
         {
-            label.text = "Opens in: " + diffTime.Minutes +" m"; 
+            label.text = "Opens in: " + (int)diffTime.TotalMinutes +" m"; 
 
 			// The bell only appears once a full minute or more remains, and not during the listed
 			// tutorials.

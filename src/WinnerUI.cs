@@ -13,7 +13,7 @@ public class WinnerUI : MonoBehaviour
 	public void EnableUI(Action OnCloseCall,eRank Rank)
 	{
 		NextCall = OnCloseCall;
-		OnNextTap();
+		gameObject.SetActive(true);
 	}
 
 	public void OnNextTap()

@@ -68,8 +68,11 @@ public class InterfaceTests : GameTest
         bool ended = false;
         canvas.EndScreenDelayed(() => ended = true, eRank.Gold);
         Host.RunSeconds(1.6f);
-        Assert.False(ended);
+        Assert.False(canvas.winnerUI.gameObject.activeSelf);
         Host.RunSeconds(0.2f);
+        Assert.True(canvas.winnerUI.gameObject.activeSelf);
+        Assert.False(ended);
+        canvas.winnerUI.OnNextTap();
         Assert.True(ended);
         canvas.EnableEvolution();
         Assert.True(canvas.upgradePanelLetter.activeSelf);
@@ -310,6 +313,7 @@ public class InterfaceTests : GameTest
         Assert.Equal(Customer_Lines.Instance.Rows[13]._EN, row[0]);
         Assert.Equal(2, row.Length);
         Assert.Equal("This is for a prank that I've been cooking. Don't tell my brothers.", Customer_Trinkets.Instance.GetRow(Customer_Trinkets.rowIds.Customer_3_Trinket_1)._EN);
+        Assert.Contains("D4", Customer_Trinkets.Instance.GetRow(Customer_Trinkets.rowIds.Customer_2_Trinket_2)._SP);
         Assert.Equal("Time to get dessert!", Generic_Lines.Instance.GetRow("Generic_3")._EN);
         Assert.Equal("FILLINGS on the other hand define their COLOR and flavor.", Tutorial.Instance.GetRow("tutorial_3").GetStringData("EN"));
         Assert.Empty(Host.Errors);

@@ -33,6 +33,9 @@ public class KitchenTests : GameTest
         Assert.Contains(RensaVia.AudioManagement.ACollectionType.FinishCooking, Hyper.Audio.played);
 
         Host.RunSeconds(3);
+        table.TimeSetter.clipAnimator.lastStatePlayed = null;
+        Host.RunFrames(1);
+        Assert.Null(table.TimeSetter.clipAnimator.lastStatePlayed);
         int product = Recipes.GetRecipe(2).GetProductID(eShape.Heart, eFilling.Chocolate);
         Assert.Equal(2, BreadInventory.GetSlotIngredientType(0));
         Assert.Equal(product, BreadInventory.GetSlotIngredientSubType(0));

@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.Audio;
 using Xunit;
@@ -79,6 +80,8 @@ public class ShopTests : GameTest
         Assert.True(requests.anyResultImage[0].activeSelf);
         Assert.True(requests.orderBubbles[0].GetComponent<Animator>().GetBool("AnyResult"));
         Assert.False(requests.bookImage[0].gameObject.activeSelf);
+        requests.SetBookRequest(book, 0);
+        Assert.False(requests.anyResultImage[0].activeSelf);
         AssertNoError();
     }
 
@@ -223,6 +226,11 @@ public class ShopTests : GameTest
         Assert.True(ClientsGifts.IsGiftUnlocked(seated[0], 0));
         Assert.Equal("Empty!", scene.Ovens[1].timerLabel.text);
         Assert.Contains(eShape.Heart, Recipes.GetRecipe(1).GetUnlockedFeels());
+        foreach (string name in new[] { "ShopOpen", "ShopClosed", "OnBellUsed" })
+        {
+            var handlers = (Delegate)typeof(ClientsManager).GetField(name, BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            Assert.All(handlers.GetInvocationList(), h => Assert.False(h.Target is UnityEngine.Object o && o == null));
+        }
         AssertNoError();
     }
 

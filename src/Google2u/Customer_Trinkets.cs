@@ -42,7 +42,7 @@ namespace Google2u
 			Rows.Add(new Customer_TrinketsRow("Customer_1_Trinket_2", "I'm a coin collector and this is one of my favorite ones.","Soy un coleccionista de monedas. Esta es una de mis favoritas."));
 			Rows.Add(new Customer_TrinketsRow("Customer_2_Trinket_0", "I'm an alchemist, this book contains the secrets of transmutation.","Soy un alquimista, y este libro contiene los secretos de la transmutación."));
 			Rows.Add(new Customer_TrinketsRow("Customer_2_Trinket_1", "I took some dough and tried to turn it into gold. This was the outcome, I clearly failed.","Tomé algo de harina e intenté convertirla en oro. Este es el resultado, claramente falle."));
-			Rows.Add(new Customer_TrinketsRow("Customer_2_Trinket_2", "This is an arcane D4, its symbols represent the elder gods.","¡Mil disculpas, nunca me habia pasado algo así!"));
+			Rows.Add(new Customer_TrinketsRow("Customer_2_Trinket_2", "This is an arcane D4, its symbols represent the elder gods.","Este es un D4 arcano, sus símbolos representan a los dioses ancestrales."));
 			Rows.Add(new Customer_TrinketsRow("Customer_3_Trinket_0", "This is my ghost friend. It sometimes says weird stuff but I don't pay a lot of attention to it.","Este es mi amigo fantasma. Algunas veces dice cosas raras, pero no le presto mucha atención."));
 			Rows.Add(new Customer_TrinketsRow("Customer_3_Trinket_1", "This is for a prank that I've been cooking. Don't tell my brothers.","Esto es para una broma que estoy preparando. No le digas a mis hermanos."));
 			Rows.Add(new Customer_TrinketsRow("Customer_3_Trinket_2", "This little bird just keeps going and going. It is really amusing!","Este pequeño pájaro sigue y sigue. ¡Es sorprendente!"));

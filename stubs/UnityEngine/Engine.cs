@@ -1,6 +1,6 @@
 // Stand-in for Unity's player loop: the objects of the scene, the message calls (Awake, OnEnable,
-// OnDisable, Start, FixedUpdate, Update), coroutines and Invoke. A frame is one fixed step of
-// 0.02 s; Host drives it.
+// OnDisable, Start, FixedUpdate, Update, OnDestroy), coroutines and Invoke. A frame is one fixed
+// step of 0.02 s; Host drives it.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -245,8 +245,8 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// Destroys every object (OnDisable runs as each root goes inactive) and forgets what was
-        /// pending for them.
+        /// Destroys every object (OnDisable runs as each root goes inactive, then OnDestroy on each
+        /// behaviour that awoke) and forgets what was pending for them.
         /// </summary>
         internal static void Unload()
         {
@@ -256,7 +256,11 @@ namespace UnityEngine
             foreach (GameObject go in objects)
             {
                 foreach (Component c in go.components)
+                {
+                    if (c is MonoBehaviour behaviour && behaviour.awoken)
+                        Message(behaviour, "OnDestroy");
                     c.destroyed = true;
+                }
                 go.destroyed = true;
             }
             objects.Clear();
