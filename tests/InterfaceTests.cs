@@ -11,7 +11,7 @@ using Xunit;
 public class InterfaceTests : GameTest
 {
     [Fact]
-    public void Job14_ChatTypesALetterAFrameAndClosesOnTap()
+    public void ChatTypesALetterAFrameAndClosesOnTap()
     {
         Build();
         Chat chat = scene.Chat;
@@ -46,7 +46,7 @@ public class InterfaceTests : GameTest
     }
 
     [Fact]
-    public void Job15_CanvasShowsStarsMessagesAndPopups()
+    public void CanvasShowsStarsMessagesAndPopups()
     {
         Build();
         CanvasManager canvas = scene.Canvas;
@@ -99,7 +99,7 @@ public class InterfaceTests : GameTest
     }
 
     [Fact]
-    public void Job16_CameraDragMovesAgainstTheFingerAndSlides()
+    public void CameraDragMovesAgainstTheFingerAndSlides()
     {
         Build();
         Transform cam = scene.CameraDrag.mCamera.transform;
@@ -119,7 +119,7 @@ public class InterfaceTests : GameTest
     }
 
     [Fact]
-    public void Job17_ParticlesFlyToTheirTargetAndReturnToThePool()
+    public void ParticlesFlyToTheirTargetAndReturnToThePool()
     {
         Build();
         ParticleManager particles = scene.Particles;
@@ -149,7 +149,7 @@ public class InterfaceTests : GameTest
     }
 
     [Fact]
-    public void Job18_MovingBehaviours()
+    public void MovingBehaviours()
     {
         var background = new GameObject("Background");
         RawImage raw = background.AddComponent<RawImage>();
@@ -188,7 +188,7 @@ public class InterfaceTests : GameTest
     }
 
     [Fact]
-    public void Job18_RelayBehaviours()
+    public void RelayBehaviours()
     {
         Build();
         var relay = new GameObject("Relay");
@@ -266,7 +266,7 @@ public class InterfaceTests : GameTest
     }
 
     [Fact]
-    public void Job19_TimelineClipsAddAndRemoveACameraTarget()
+    public void TimelineClipsAddAndRemoveACameraTarget()
     {
         var cameraObject = new GameObject("Camera");
         ProCamera2D pro = cameraObject.AddComponent<ProCamera2D>();
@@ -305,7 +305,7 @@ public class InterfaceTests : GameTest
     }
 
     [Fact]
-    public void Job20_TextTablesLookUpByNameAndById()
+    public void TextTablesLookUpByNameAndById()
     {
         Assert.Equal("Pastries leave me all frisky and wishing i had a yarn ball.", Customer_Lines.Instance.GetRow("Customer_1_3")._EN);
         Assert.Same(Customer_Lines.Instance.Rows[100], Customer_Lines.Instance.GetRow(Customer_Lines.rowIds.Generic_25));

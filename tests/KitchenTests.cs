@@ -5,7 +5,7 @@ using Xunit;
 public class KitchenTests : GameTest
 {
     [Fact]
-    public void Job03_BakeABun()
+    public void BakeABun()
     {
         HyperSave.SetFixedInt(HyperSaveNames.FixedIntKeys.Recipe_, 2, 1);
         OpenShop();
@@ -68,7 +68,7 @@ public class KitchenTests : GameTest
     }
 
     [Fact]
-    public void Job11_OvensShowTheirStateUnlockForGemsAndOpenIntoAFreeSlot()
+    public void OvensShowTheirStateUnlockForGemsAndOpenIntoAFreeSlot()
     {
         Build();
         Oven oven = scene.Ovens[1];
@@ -105,7 +105,7 @@ public class KitchenTests : GameTest
     }
 
     [Fact]
-    public void Job12_CookbookChoosesBuysAndStartsAKitchen()
+    public void CookbookChoosesBuysAndStartsAKitchen()
     {
         Build();
         Host.Tap(Find("CookBookButton"));
@@ -141,7 +141,7 @@ public class KitchenTests : GameTest
     }
 
     [Fact]
-    public void Job13_ForcedUnlocksAreSavedAndRedrawTheSlot()
+    public void ForcedUnlocksAreSavedAndRedrawTheSlot()
     {
         Build();
         Mixes table = scene.Table;

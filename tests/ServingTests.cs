@@ -21,7 +21,7 @@ public class ServingTests : GameTest
     }
 
     [Fact]
-    public void Job04_ServeAClient()
+    public void ServeAClient()
     {
         OpenShop();
         Client client = Counter(0);
@@ -49,7 +49,7 @@ public class ServingTests : GameTest
     }
 
     [Fact]
-    public void Job05_BoardCoinsAreCollectedOnlyOnceStopped()
+    public void BoardCoinsAreCollectedOnlyOnceStopped()
     {
         Build();
         scene.Board.SpawnAtClient(new Vector3(0, 0, 0), 2, 1, 0);
@@ -77,7 +77,7 @@ public class ServingTests : GameTest
     }
 
     [Fact]
-    public void Job08_LoveFillsTheBarAndLevelsTheClientUp()
+    public void LoveFillsTheBarAndLevelsTheClientUp()
     {
         OpenShop();
         Client client = Counter(0);
@@ -104,7 +104,7 @@ public class ServingTests : GameTest
     }
 
     [Fact]
-    public void Job09_GiftsAreRedeemedAndListedInTheLog()
+    public void GiftsAreRedeemedAndListedInTheLog()
     {
         Build();
         scene.Gift.TriggerMovement(new Vector3(0, 0, 0), new Vector3(0, -3, 0), 2, 0);
@@ -151,7 +151,7 @@ public class ServingTests : GameTest
     }
 
     [Fact]
-    public void Job10_HeartCountsFiveTapsAndThePhotographReacts()
+    public void HeartCountsFiveTapsAndThePhotographReacts()
     {
         Build();
         HeartBFD heart = scene.Heart;

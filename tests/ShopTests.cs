@@ -8,7 +8,7 @@ using Xunit;
 public class ShopTests : GameTest
 {
     [Fact]
-    public void Job01_ShopOpensOnItsSchedule()
+    public void ShopOpensOnItsSchedule()
     {
         Build();
 
@@ -47,7 +47,7 @@ public class ShopTests : GameTest
     }
 
     [Fact]
-    public void Job02_EachRequestShowsItsOwnImage()
+    public void EachRequestShowsItsOwnImage()
     {
         OpenShop();
         ClientRequestsData requests = scene.Requests;
@@ -109,7 +109,7 @@ public class ShopTests : GameTest
     }
 
     [Fact]
-    public void Job06_ShopClosesWhenTheLineIsServedAndCountsDown()
+    public void ShopClosesWhenTheLineIsServedAndCountsDown()
     {
         OpenShop();
         ServeWholeLine(() =>
@@ -148,7 +148,7 @@ public class ShopTests : GameTest
     }
 
     [Fact]
-    public void Job07_BellBuysAnEarlyOpening()
+    public void BellBuysAnEarlyOpening()
     {
         OpenShop();
         ServeWholeLine();
@@ -202,7 +202,7 @@ public class ShopTests : GameTest
     }
 
     [Fact]
-    public void Job21_SavedStateCarriesOverASceneReload()
+    public void SavedStateCarriesOverASceneReload()
     {
         OpenShop();
         int[] seated = scene.Clients.mainClients.Select(c => c.id).ToArray();
@@ -235,7 +235,7 @@ public class ShopTests : GameTest
     }
 
     [Fact]
-    public void Job22_TutorialPassSeatsItsClients()
+    public void TutorialPassSeatsItsClients()
     {
         TutorialManager.isIntroTutorial = true;
         TutorialManager.isFirstTutorial = true;
