@@ -8,7 +8,7 @@ using UnityEngine.UI;
 public class BoardGift : MonoBehaviour, IPointerClickHandler
 {
     public GameObject Particle;
-    IEnumerator NumReference;
+    IEnumerator MoveReference;
 
     bool interactable;
 
@@ -26,15 +26,15 @@ public class BoardGift : MonoBehaviour, IPointerClickHandler
         Particle.SetActive(UnityEngine.Random.value < 0.1f);
 
         // A reused gift stops its old move before starting the new one.
-        if (NumReference != null)
+        if (MoveReference != null)
         {
-            StopCoroutine(NumReference);
+            StopCoroutine(MoveReference);
         }
 
-        NumReference = MoveRoutine(Origin, EndPoint);
+        MoveReference = MoveRoutine(Origin, EndPoint);
         // Activated before StartCoroutine, because coroutines cannot start on an inactive object.
         gameObject.SetActive(true);
-        StartCoroutine(NumReference);
+        StartCoroutine(MoveReference);
 
         clientID = ClientID;
         giftID = GiftID;

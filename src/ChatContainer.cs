@@ -28,13 +28,13 @@ public class ChatContainer : MonoBehaviour {
 
 		OnTapFinished = FinishedTapCallBack;
 		// Stops the previous typing so two routines never write the same label.
-		if (num != null)
+		if (drawReference != null)
 		{
-			StopCoroutine(num);
+			StopCoroutine(drawReference);
 		}
-		num = StartDraw();
+		drawReference = StartDraw();
 
-		StartCoroutine(num);
+		StartCoroutine(drawReference);
 	}
 
 	public void Close()
@@ -43,7 +43,7 @@ public class ChatContainer : MonoBehaviour {
 		gameObject.SetActive(false);
 	}
 
-	IEnumerator num;
+	IEnumerator drawReference;
 
 	IEnumerator StartDraw()
 	{

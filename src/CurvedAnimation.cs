@@ -17,7 +17,7 @@ public class CurvedAnimation : MonoBehaviour {
 		}
 	}
 
-	IEnumerator AnimatedNum;
+	IEnumerator AnimationReference;
 
 	public delegate void CurrencyDelegate (CurvedAnimation particle);
 	public event CurrencyDelegate AnimationEnd;
@@ -31,13 +31,13 @@ public class CurvedAnimation : MonoBehaviour {
 	/// iSprite is not used here; the caller sets the renderer's sprite.
 	/// </summary>
 	public void Play (Vector3 StartPosition, Vector3 TargetPosition, Sprite iSprite) {
-		if (AnimatedNum != null)
-			StopCoroutine (AnimatedNum);
+		if (AnimationReference != null)
+			StopCoroutine (AnimationReference);
 
-		AnimatedNum = AnimationRoutine (StartPosition, TargetPosition);
+		AnimationReference = AnimationRoutine (StartPosition, TargetPosition);
 
 		gameObject.SetActive (true);
-		StartCoroutine (AnimatedNum);
+		StartCoroutine (AnimationReference);
 	}
 
     /// <summary>
@@ -102,6 +102,6 @@ public class CurvedAnimation : MonoBehaviour {
         if (AnimationReset != null)
             AnimationReset(this);
 
-        AnimatedNum = null;
+        AnimationReference = null;
 	}
 }

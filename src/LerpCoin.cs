@@ -14,7 +14,7 @@ public class LerpCoin : MonoBehaviour, IPointerClickHandler, IPointerEnterHandle
     public delegate void LerpCoinCall(LerpCoin caller);
     public static event LerpCoinCall OnCoinRedemed;
 
-    IEnumerator NumReference;
+    IEnumerator MoveReference;
     bool interactable = false;
     public GameObject Particle;
     int publicID = -1;
@@ -24,12 +24,12 @@ public class LerpCoin : MonoBehaviour, IPointerClickHandler, IPointerEnterHandle
     /// </summary>
     public void TriggerMovement(Vector3 Origin, Vector3 EndPoint, int PublicID = -1) {
         Particle.SetActive(UnityEngine.Random.value < 0.1f);
-		if (NumReference != null)
-			StopCoroutine (NumReference);
+		if (MoveReference != null)
+			StopCoroutine (MoveReference);
 
-		NumReference = MoveRoutine (Origin, EndPoint);
+		MoveReference = MoveRoutine (Origin, EndPoint);
 		gameObject.SetActive (true);
-		StartCoroutine (NumReference);
+		StartCoroutine (MoveReference);
         publicID = PublicID;
 	}
 
