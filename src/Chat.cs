@@ -15,7 +15,7 @@ public class Chat : MonoBehaviour {
 
 	Action OnEndCall;
 
-	ChatContainer LastCointainer;
+	ChatContainer LastContainer;
 
 	private void Awake()
 	{
@@ -26,12 +26,12 @@ public class Chat : MonoBehaviour {
 	{
 
 		// Switching to another container closes the previous one; the same container just retypes.
-		if (LastCointainer != null && LastCointainer != container[(int)index])
+		if (LastContainer != null && LastContainer != container[(int)index])
 		{
-			LastCointainer.Close();
+			LastContainer.Close();
 		}
 
-		LastCointainer = container[(int)index];
+		LastContainer = container[(int)index];
 
 		blocker.gameObject.SetActive(blockTaps);
 

@@ -60,7 +60,7 @@ public class ClientsManager : MonoBehaviour
     [HideInInspector]
     public int tutItt;
 
-    Animator gameObj;
+    Animator servedBubble;
 
     public static event ClientManagerIDCall OnClientLevelUp;
     public static event ClientManagerCall OnIngredientDrop;
@@ -230,8 +230,8 @@ public class ClientsManager : MonoBehaviour
 
     /// <summary>
     /// Returns false while the slot is empty or its client is still walking. The slot is cleared at
-    /// once so FillClientsList can reuse it. The bubble is kept in gameObj for the delayed reaction
-    /// that follows.
+    /// once so FillClientsList can reuse it. The bubble is kept in servedBubble for the delayed
+    /// reaction that follows.
     /// </summary>
     public bool DropSlotIngredient(int IngredientType, int IngredientSubType, int clientID, int slotID)
     {
@@ -246,7 +246,7 @@ public class ClientsManager : MonoBehaviour
             BreadInventory.EmptySlot(slotID);
             mainClients[clientID].canAppear = false;
             mainClients[clientID] = null;
-            gameObj = ClientRequestBubble[clientID];
+            servedBubble = ClientRequestBubble[clientID];
             Invoke("WaitUntilDeactivate", .4f);
 
             if (OnIngredientDrop != null)
@@ -306,7 +306,7 @@ public class ClientsManager : MonoBehaviour
     /// </summary>
     void WaitUntilDeactivate()
     {
-        gameObj.SetTrigger("Open");
+        servedBubble.SetTrigger("Open");
         ClientRequestsData.instance.SetExpression(isHappy);
 
         NpcBalloon.gameObject.SetActive(false);
@@ -316,7 +316,7 @@ public class ClientsManager : MonoBehaviour
 
     void ResetRequestBubble()
     {
-        gameObj.SetTrigger("Close");
+        servedBubble.SetTrigger("Close");
         ClientRequestsData.instance.ResetBubble();
     }
 

@@ -680,18 +680,18 @@ public class Mixes : MonoBehaviour
 		FinishMix();
 
 		int BreadId =  HyperSave.GetFixedInt(HyperSaveNames.FixedIntKeys.OvenBreadValue_,0);
-        int FellId = HyperSave.GetFixedInt(HyperSaveNames.FixedIntKeys.OvenFeelValue_, 0);
+        int FeelId = HyperSave.GetFixedInt(HyperSaveNames.FixedIntKeys.OvenFeelValue_, 0);
         int FillId = HyperSave.GetFixedInt(HyperSaveNames.FixedIntKeys.OvenFillValue_, 0);
         
 
 		RecipeData data = Recipes.GetRecipe(BreadId);
-		SingleProduct product = data.GetProduct(data.RecipeShapes[FellId], data.RecipeFillings[FillId]);
+		SingleProduct product = data.GetProduct(data.RecipeShapes[FeelId], data.RecipeFillings[FillId]);
 
 		Debug.Log((eFilling) FillId);
 
 		// Unlock key is "PASTRIE_UNLOCKED_BOOK_" + bread id + "_" + product id; bread 2 with
 		// product 5 gives PASTRIE_UNLOCKED_BOOK_2_5.
-		PlayerPrefs.SetInt("PASTRIE_UNLOCKED_BOOK_" + BreadId + "_" + data.GetProductID(data.RecipeShapes[FellId], data.RecipeFillings[FillId]), 1);
+		PlayerPrefs.SetInt("PASTRIE_UNLOCKED_BOOK_" + BreadId + "_" + data.GetProductID(data.RecipeShapes[FeelId], data.RecipeFillings[FillId]), 1);
 
         SpriteMix[0].sprite = product.GetSprite();
 

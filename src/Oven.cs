@@ -117,10 +117,10 @@ public class Oven : MonoBehaviour
         // feel and filling are positions in RecipeShapes and RecipeFillings, not enum values.
         SingleProduct product = r.GetProduct(r.RecipeShapes[feel], r.RecipeFillings[filling]);
 
-        int availaableSlot = BreadInventory.GetAvaiableSlot();
+        int availableSlot = BreadInventory.GetAvaiableSlot();
 
-        if (availaableSlot >= 0)
-            BreadInventory.SetSlotIngredientType(availaableSlot, r.id, r.GetProductID(r.RecipeShapes[feel], r.RecipeFillings[filling]));
+        if (availableSlot >= 0)
+            BreadInventory.SetSlotIngredientType(availableSlot, r.id, r.GetProductID(r.RecipeShapes[feel], r.RecipeFillings[filling]));
 
         HyperSave.SetFixedInt(HyperSaveNames.FixedIntKeys.OvenFill_, id, 0);
     }
