@@ -35,7 +35,7 @@ public class CameraDrag : MonoBehaviour, IPointerDownHandler, IPointerUpHandler,
 	private void UpdateBoundsOnRoom()
 	{
 		// Width over height, for example 1080 by 1920 gives 0.5625.
-		aspectRatio = (float)Screen.width / (float)Screen.height;
+		aspectRatio = (float)Screen.width / Screen.height;
 	}
 
 	IEnumerator Slide()

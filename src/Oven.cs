@@ -56,7 +56,7 @@ public class Oven : MonoBehaviour
     {
         get
         {
-            return HyperSave.GetFixedInt(HyperSaveNames.FixedIntKeys.OvenFill_, id) == 0 ? false : true;
+            return HyperSave.GetFixedInt(HyperSaveNames.FixedIntKeys.OvenFill_, id) != 0;
         }
     }
     public bool isLocked

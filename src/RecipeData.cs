@@ -23,7 +23,7 @@ public class RecipeData : ScriptableObject
             return true;
         }
 
-        return HyperSave.GetFixedInt(HyperSaveNames.FixedIntKeys.Recipe_, id) == 0 ? false : true;
+        return HyperSave.GetFixedInt(HyperSaveNames.FixedIntKeys.Recipe_, id) != 0;
     }
         
     /// <summary>
@@ -32,7 +32,7 @@ public class RecipeData : ScriptableObject
     /// </summary>
     public bool isProductUnlocked(int ProductId)
     {
-        return HyperSave.GetPairedIntValue(HyperSaveNames.MixedKeys.RecipeProduct, id, ProductId) == 0 ? false : true;
+        return HyperSave.GetPairedIntValue(HyperSaveNames.MixedKeys.RecipeProduct, id, ProductId) != 0;
     }
 
     public void UnlockProduct(int ProductId)
@@ -48,7 +48,7 @@ public class RecipeData : ScriptableObject
             return true;
         }
 
-        return HyperSave.GetPairedIntValue(HyperSaveNames.MixedKeys.RecipeFeeling, id, (int)feel) == 0 ? false : true;
+        return HyperSave.GetPairedIntValue(HyperSaveNames.MixedKeys.RecipeFeeling, id, (int)feel) != 0;
     }
 
     public bool isFillingUnlocked(eFilling fill)
@@ -58,7 +58,7 @@ public class RecipeData : ScriptableObject
             return true;
         }
 
-        return HyperSave.GetPairedIntValue(HyperSaveNames.MixedKeys.RecipeFilling, id, (int)fill) == 0 ? false : true;
+        return HyperSave.GetPairedIntValue(HyperSaveNames.MixedKeys.RecipeFilling, id, (int)fill) != 0;
     }
 
     public void UnlockFeeling(eShape feel)
