@@ -52,10 +52,8 @@ public static class BreadInventory {
 
     public static bool AreSlotsAvaiable()
     {
-        int avaiable = GetAvaiableSlot();
-        
         // GetAvaiableSlot returns -1 when no slot is free.
-        return avaiable >= 0;
+        return GetAvaiableSlot() >= 0;
 
     }
 

@@ -123,37 +123,29 @@ public class ClientRequestsData : MonoBehaviour
     /// </summary>
     public eRequests GetTutorialRequest()
     {
-        eRequests ret;
         switch (tutItt)
         {
             case 0:
-                ret = eRequests.Color;
                 tutItt++;
-                return ret;
+                return eRequests.Color;
             case 1:
-                ret = eRequests.Result;
                 tutItt++;
-                return ret;
+                return eRequests.Result;
             case 2:
-                ret = eRequests.Shape;
                 tutItt++;
-                return ret;
+                return eRequests.Shape;
             case 3:
-                ret = eRequests.ColorShape;
                 tutItt++;
-                return ret;
+                return eRequests.ColorShape;
             case 4:
-                ret = eRequests.Color;
                 tutItt++;
-                return ret;
+                return eRequests.Color;
             case 5:
-                ret = eRequests.Result;
                 tutItt++;
-                return ret;
+                return eRequests.Result;
             default:
-                ret = eRequests.Result;
                 tutItt++;
-                return ret;
+                return eRequests.Result;
         }
     }
 

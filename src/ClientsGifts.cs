@@ -9,8 +9,7 @@ public static class ClientsGifts
     public static bool IsGiftUnlocked(int ClientID, int GiftID)
     {
         // Stored per client and gift pair; only a value of 1 counts as unlocked.
-        var value = HyperSave.GetPairedIntValue(HyperSaveNames.MixedKeys.Gifts, ClientID, GiftID);
-        return value == 1;
+        return HyperSave.GetPairedIntValue(HyperSaveNames.MixedKeys.Gifts, ClientID, GiftID) == 1;
     }
 
     public static int GetNextGift(int ClientID)
@@ -44,8 +43,7 @@ public static class ClientsGifts
     public static string GetGiftDescription(int ClientID, int GiftID)
     {
         // Reads the English column of the row "Customer_<client>_Trinket_<gift>".
-        var text = Google2u.Customer_Trinkets.Instance.GetRow("Customer_" + ClientID + "_Trinket_" + GiftID)._EN;
-        return text;
+        return Google2u.Customer_Trinkets.Instance.GetRow("Customer_" + ClientID + "_Trinket_" + GiftID)._EN;
     }
 
 	

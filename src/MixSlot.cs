@@ -183,7 +183,6 @@ public class MixSlot : MonoBehaviour
 
     public void OnTap()
     {
-        RecipeData data = null;
         if (Locked)
             return;
 

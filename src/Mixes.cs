@@ -507,9 +507,7 @@ public class Mixes : MonoBehaviour
 	#region FINISHALL
 	void FinishMix()
     {
-        int OvenID = GetIDToAdd();
-
-        // Always hands the mix to the first oven; the value from GetIDToAdd is not used.
+        // Always hands the mix to the first oven.
         ovens[0].TriggerNextOvenTime(MixValues[0], (eShape)MixValues[1], (eFilling)MixValues[2]);
 
 		for (int i = 0; i < SpriteMix.Length; i++)
@@ -701,9 +699,8 @@ public class Mixes : MonoBehaviour
 
 		yield return new WaitForSeconds(1.0f);
 
-		// The particle target is the free inventory slot plus 5; with slot 0 it uses target value
-		// 5.
-		ParticleManager.instance.SpawnParticle(SpriteMix[0].transform.position, product.GetSprite(), (ParticleManager.eParticleTarget)(BreadInventory.GetAvaiableSlot()+5), CookTimer);
+		// The particle target counts on from slot1 by the free inventory slot; slot 0 flies to slot1.
+		ParticleManager.instance.SpawnParticle(SpriteMix[0].transform.position, product.GetSprite(), ParticleManager.eParticleTarget.slot1 + BreadInventory.GetAvaiableSlot(), CookTimer);
 
 		tapBar.gameObject.SetActive(false);
 		SpriteMix[0].enabled = false;

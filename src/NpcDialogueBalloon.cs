@@ -6,10 +6,8 @@ public class NpcDialogueBalloon : MonoBehaviour
 
     public void EnableBalloon(int ClientID)
     {
-        string text = string.Empty;
-
         // ClientID is unused; a random row's English text is shown.
-        text = Google2u.Generic_Lines.Instance.Rows[Random.Range(0, Google2u.Generic_Lines.Instance.Rows.Count)]._EN;
+        string text = Google2u.Generic_Lines.Instance.Rows[Random.Range(0, Google2u.Generic_Lines.Instance.Rows.Count)]._EN;
 
         chat.TriggerText(text);
 
