@@ -85,7 +85,7 @@ public class Client : MonoBehaviour
         Debug.Log("Client: " + id + "***" + " RecipeBook: " + BreadType + "***" + "Product: " + SubType);
     }
     
-	public void GiveFood(int BreadType,int BreadSubType,int clientiD,int slotID)
+	public void GiveFood(int BreadType,int BreadSubType,int clientID,int slotID)
 	{
 		// The getter already reads as 1 here; this also writes 1 to the save.
 		if(RecipeType <= 0)
@@ -174,7 +174,7 @@ public class Client : MonoBehaviour
             case eRequests.Any:
                     Debug.Log("Any Result Succesful");
                     happy = true;
-                    ClientRequestsData.instance.orderBubbles[clientiD].GetComponent<Animator>().SetBool("AnyResult", false);
+                    ClientRequestsData.instance.orderBubbles[clientID].GetComponent<Animator>().SetBool("AnyResult", false);
                     mAnimator.SetTrigger("happy");
                 break;
         }

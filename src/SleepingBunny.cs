@@ -66,8 +66,8 @@ public class PC2DAddOrRemoveCameraTargetMixerBehaviour : PlayableBehaviour
     {
         int inputCount = playable.GetInputCount();
 
-        var g = playable.GetGraph<Playable>().GetRootPlayable(0);
-        var currentTimeRoot = (float)g.GetTime();
+        var root = playable.GetGraph<Playable>().GetRootPlayable(0);
+        var currentTimeRoot = (float)root.GetTime();
 
         for (int i = 0; i < inputCount; i++)
         {
